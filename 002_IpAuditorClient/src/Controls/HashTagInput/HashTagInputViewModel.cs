@@ -1,0 +1,59 @@
+using System.Collections.ObjectModel;
+using System.Linq;
+using System.Text;
+using System.Windows.Input;
+using IpAuditor.Client.Extensions;
+using Prism.Commands;
+using Prism.Mvvm;
+
+namespace IpAuditor.Client.Controls.HashTagInput
+{
+    public partial class HashTagInputViewModel : BindableBase
+    {
+        /// <summary>
+        /// False when HashTags is null as well as when it is empty.
+        /// </summary>
+        public bool HasTags => HashTags?.Count > 0;
+
+        public string HashTagsString
+        {
+            get => _hashTagsString;
+            set
+            {
+                if (value == _hashTagsString)
+                    return;
+
+                _hashTagsString = value;
+                RaisePropertyChanged();
+            }
+        }
+
+        public ObservableCollection<string> HashTags
+        {
+            get => _hashTags;
+            set
+            {
+                if (value == _hashTags)
+                    return;
+
+                _hashTags = value;
+                // Replacing the collection rebuilds HashTagsString from the new tags.
+                HashTagsString = new StringBuilder().AppendLineAll(HashTags, false).ToString();
+                RaisePropertyChanged();
+            }
+        }
+
+        public ICommand RemoveTagCommand => _removeTagCommand ??= new DelegateCommand<string>(RemoveTag);
+
+        public async void CollectTags()
+        {
+            // Duplicates are skipped; HashTags must not be null here, and an empty pending string
+            // is added like any other tag.
+            if (!HashTags.Contains(HashTagsString))
+                HashTags.Add(HashTagsString);
+
+            // The input is cleared even when the tag was a duplicate.
+            HashTagsString = "";
+        }
+    }
+}

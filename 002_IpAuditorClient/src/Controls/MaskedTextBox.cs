@@ -1,0 +1,113 @@
+using System;
+using System.Collections.Generic;
+using Avalonia;
+using Avalonia.Input;
+using Avalonia.Controls;
+using Avalonia.Styling;
+using Avalonia.Interactivity;
+using Avalonia.Controls.Metadata;
+
+namespace IpAuditor.Client.Controls
+{
+    /// <summary>
+    /// Text box that passes typed and pasted text through InputMask before inserting it, and checks
+    /// the result with Validate.
+    /// </summary>
+    public class MaskedTextBox : TextBox, IStyleable
+    {
+        public static readonly StyledProperty<Func<string, bool>> ValidateProperty =
+            AvaloniaProperty.Register<MaskedTextBox, Func<string, bool>>(nameof(Validate));
+
+        public static readonly StyledProperty<Func<string, string>> InputMaskProperty =
+            AvaloniaProperty.Register<MaskedTextBox, Func<string, string>>(nameof(InputMask));
+
+        /// <summary>
+        /// The function to validation a result.
+        /// </summary>
+        public Func<string, bool> Validate
+        {
+            get => GetValue(ValidateProperty);
+            set => SetValue(ValidateProperty, value);
+        }
+
+        /// <summary>
+        /// The function to format the input string.
+        /// </summary>
+        public Func<string, string> InputMask
+        {
+            get => GetValue(InputMaskProperty);
+            set => SetValue(InputMaskProperty, value);
+        }
+
+        /// <summary>
+        /// Reuses the TextBox style key so the stock TextBox template and styles apply to this
+        /// subclass.
+        /// </summary>
+        Type IStyleable.StyleKey => typeof(TextBox);
+
+        protected override void OnTextInput(TextInputEventArgs e)
+        {
+            // InputMask must be set; every typed character goes through it before insertion.
+            var newText = InputMask.Invoke(e.Text);
+
+            // Collapsing the selection to its end means typing inserts at the caret instead of
+            // replacing selected text.
+            SelectionStart = SelectionEnd;
+            SelectedText = newText;
+            // If the whole text fails validation after the insert, the box is cleared rather than
+            // reverting to the previous text.
+            Text = Validate(Text) ? Text : "";
+            // Marked handled so the base TextBox does not insert the raw character a second time.
+            e.Handled = true;
+        }
+
+        protected async override void OnKeyDown(KeyEventArgs e)
+        {
+            // Delete and Backspace both remove the character before the caret; at position zero
+            // the first character is removed instead.
+            if (e.Key == Key.Delete || e.Key == Key.Back)
+            {
+                if (SelectionStart > 0)
+                {
+                    Text = Text.Remove(SelectionStart - 1, 1);
+                    SelectionStart--;
+                    SelectionEnd--;
+                }
+                else if (Text.Length > 0)
+                {
+                    Text = Text.Remove(SelectionStart, 1);
+                }
+                e.Handled = true;
+                return;
+            }
+
+            // Paste and cut are taken over so pasted text goes through InputMask and Validate like
+            // typed text.
+            if ((e.Key == Key.V || e.Key == Key.X) && e.KeyModifiers == KeyModifiers.Control)
+            {
+                if (e.Key == Key.V)
+                {
+                    e.Handled = true;
+
+                    var text = await Application.Current.Clipboard.GetTextAsync();
+                    var newText = InputMask.Invoke(text);
+                    // Pasted text is dropped when it fails Validate or when Validate is null.
+                    if (Validate?.Invoke(newText) == true)
+                    {
+                        SelectionStart = SelectionEnd;
+                        SelectedText = newText;
+                    }
+                }
+                else
+                {
+                    Application.Current.Clipboard.SetTextAsync(SelectedText);
+                    SelectedText = "";
+                }
+
+                return;
+            }
+
+            base.OnKeyDown(e);
+        }
+    }
+}

@@ -1,0 +1,43 @@
+using Avalonia;
+using Avalonia.Controls;
+using Avalonia.Controls.Primitives;
+using Avalonia.Data;
+using Avalonia.Media;
+
+namespace IpAuditor.Client.Controls
+{
+    /// <summary>
+    /// Five-star filter whose Rating is a five-character string, one character per star.
+    /// </summary>
+    public class RatingFilter : UserControl
+    {
+        public static readonly DirectProperty<RatingFilter, string> RatingProperty =
+            AvaloniaProperty.RegisterDirect<RatingFilter, string>(
+                nameof(Rating),
+                o => o.Rating,
+                (o, v) => o.Rating = v);
+
+        public string Rating
+        {
+            get => this.FindControl<TextBox>("TbRating").Text;
+            set
+            {
+                // Null values, values that are not exactly five characters, and unchanged values
+                // are ignored.
+                if (value == Rating || value == null || value.Length != 5)
+                    return;
+
+                var baseIndex = 0;
+                foreach (var star in this.FindControl<StackPanel>("RatingFilterStackPanel").Children)
+                {
+                    if (star is ToggleButton tb)
+                        tb.IsChecked = value[baseIndex] == 'S';
+
+                    // Only the first five children are visited, so extra children in the panel
+                    // keep their state.
+                    if (++baseIndex == 5) break;
+                }
+            }
+        }
+    }
+}

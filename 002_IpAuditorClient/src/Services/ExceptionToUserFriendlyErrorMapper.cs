@@ -1,0 +1,28 @@
+using IpAuditor.Client.Exceptions;
+using IpAuditor.Domain.Exception;
+using IpAuditor.Domain.Exception.Types;
+
+namespace IpAuditor.Client.Services
+{
+    public class ExceptionToUserFriendlyErrorMapper
+    {
+        /// <summary>
+        /// The overloads are chosen by the static type of the argument. An exception typed as
+        /// System.Exception uses the general overload even if it is more specific at run time.
+        /// </summary>
+        public string ToError(CheckFailedException ex)
+        {
+            return null;
+        }
+
+        public string ToError(ImportException b)
+        {
+            return null;
+        }
+
+        public string ToError(System.Exception b)
+        {
+            return null;
+        }
+    }
+}

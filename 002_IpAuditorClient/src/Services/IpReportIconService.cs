@@ -1,0 +1,10 @@
+namespace IpAuditor.Client.Services
+{
+    public class IpReportIconService
+    {
+        public string MapIconIdToIconPath(string iconId)
+        {
+            return null;
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace IpAuditor.Client.Services
+{
+    public class PublicKeyProvider
+    {
+        public string GetPublicKey()
+        {
+            return null;
+        }
+    }
+}

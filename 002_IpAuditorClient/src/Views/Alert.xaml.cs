@@ -1,0 +1,18 @@
+using Avalonia;
+using Avalonia.Controls;
+using Avalonia.Markup.Xaml;
+
+namespace IpAuditor.Client.Views
+{
+    public class Alert : Window
+    {
+        /// <summary>
+        /// Direct property so the alert text can be set from bindings or styles.
+        /// </summary>
+        public static readonly DirectProperty<Alert, string> TextProperty =
+            AvaloniaProperty.RegisterDirect<Alert, string>(string.Empty, x => x.Text, (x, v) => x.Text = v);
+
+        public string Text { get; set; }
+
+    }
+}

@@ -1,0 +1,15 @@
+using Avalonia.Controls;
+using Avalonia.VisualTree;
+
+namespace IpAuditor.Client.Views
+{
+    public class SingleIpReport: UserControl
+    {
+        public void ScrollUp()
+        {
+            // Throws if no ScrollViewer is among the descendants.
+            var sv = this.FindDescendantOfType<ScrollViewer>();
+            sv.ScrollToHome();
+        }
+    }
+}

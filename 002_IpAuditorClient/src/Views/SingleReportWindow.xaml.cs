@@ -1,0 +1,25 @@
+using Avalonia;
+using Avalonia.Controls;
+using Avalonia.Controls.Primitives;
+using Avalonia.Data;
+using Avalonia.Interactivity;
+using Avalonia.Markup.Xaml;
+using IpAuditor.Client.Resources;
+using IpAuditor.Client.Services;
+using IpAuditor.Data;
+using Prism.Ioc;
+
+namespace IpAuditor.Client.Views
+{
+    public class SingleReportWindow : Window
+    {
+        public IpReportModel IpReport { get; set; }        
+        private async void SavePdf_OnClick(object sender, RoutedEventArgs e)
+        {
+            // The PDF service is resolved from the global container because windows are created
+            // outside injection.
+            var ipReportPdf = new SingleIpReportPdf(IpReport, ContainerLocator.Container.Resolve<IPdfService>());
+            string res = await ipReportPdf.Save(this);
+        }
+    }
+}
