@@ -13,11 +13,18 @@ using Unity;
 using Avalonia;
 using Avalonia.Platform;
 using IpAuditor.Client.Types;
+using HardwareHelper;
+using IpAuditor.Client.Services.Navigation;
+using Prism.Regions;
 
 namespace IpAuditor.Client
 {
     public class App : PrismApplication
     {
+        /// <summary>
+        /// The texts of the language that TranslationService set.
+        /// </summary>
+        public static Locale Locale { get; set; }
 
         #region Overrides
 
@@ -29,6 +36,12 @@ namespace IpAuditor.Client
 
         protected override void RegisterTypes(IContainerRegistry containerRegistry)
         {
+            containerRegistry.RegisterSingleton<LicenseManager>();
+            containerRegistry.RegisterSingleton<VanguardHandler>();
+            containerRegistry.RegisterSingleton<ApplicationState>();
+            containerRegistry.RegisterSingleton<IRestClientService, RestClientService>();
+            containerRegistry.Register<IPdfService, PdfService>();
+            containerRegistry.Register<IHardwareIdentity, HardwareIdentity>();
             var licenseManager = Container.Resolve<LicenseManager>();
             var (username, key) = licenseManager.GetLicenseData();
             var settings = licenseManager.GetSettings(username);
@@ -40,21 +53,24 @@ namespace IpAuditor.Client
             // Tables are created here, before any view or repository can query them.
             DataBaseService.CreateTablesIfNotExist();
             ReportGridSettingsRepository.CreateTableIfNotExists();
-            // The client is told only whether a proxy is absent; it is passed true when no proxy
-            // is configured.
-            Container.Resolve<IRestClientService>().SetProxy(settings.Proxy is null);
+            // The client is told whether a proxy is configured.
+            Container.Resolve<IRestClientService>().SetProxy(settings.Proxy is not null);
 
         }
         /// <summary>
         /// No shell is created; the main window comes from the desktop lifetime.
         /// </summary>
-        protected override IAvaloniaObject CreateShell()
+        protected override AvaloniaObject CreateShell()
         {
             return null;
         }
 
         protected override async void OnInitialized()
         {
+            // The main window is shown first, so that the licence dialog has it as its owner.
+            var desktop = ApplicationLifetime as IClassicDesktopStyleApplicationLifetime;
+            desktop.MainWindow = Container.Resolve<MainWindow>();
+            desktop.MainWindow.Show();
             var licenseManager = Container.Resolve<LicenseManager>();
             var (username, key) = licenseManager.GetLicenseData();
             var settings = licenseManager.GetSettings(username);
@@ -79,7 +95,6 @@ namespace IpAuditor.Client
                 }
             }
 
-            var desktop = ApplicationLifetime as IClassicDesktopStyleApplicationLifetime;
             // A missing licence and an expired one both block on the same modal window before
             // navigation is registered.
             if (!Container.Resolve<LicenseManager>().LicenseExists)
@@ -101,6 +116,8 @@ namespace IpAuditor.Client
 
             // after registered
             base.OnInitialized();
+            var mode = Container.Resolve<ApplicationState>().Mode == ApplicationMode.Expert ? "expert" : "beginner";
+            Container.Resolve<IRegionManager>().RequestNavigate(Constant.MainRegion, mode);
         }
         #endregion
     }

@@ -13,7 +13,7 @@ namespace IpAuditor.Client.Controls
     /// Text box that passes typed and pasted text through InputMask before inserting it, and checks
     /// the result with Validate.
     /// </summary>
-    public class MaskedTextBox : TextBox, IStyleable
+    public class MaskedTextBox : TextBox
     {
         public static readonly StyledProperty<Func<string, bool>> ValidateProperty =
             AvaloniaProperty.Register<MaskedTextBox, Func<string, bool>>(nameof(Validate));
@@ -43,20 +43,20 @@ namespace IpAuditor.Client.Controls
         /// Reuses the TextBox style key so the stock TextBox template and styles apply to this
         /// subclass.
         /// </summary>
-        Type IStyleable.StyleKey => typeof(TextBox);
+        protected override Type StyleKeyOverride => typeof(TextBox);
 
         protected override void OnTextInput(TextInputEventArgs e)
         {
             // InputMask must be set; every typed character goes through it before insertion.
             var newText = InputMask.Invoke(e.Text);
+            var oldText = Text;
 
             // Collapsing the selection to its end means typing inserts at the caret instead of
             // replacing selected text.
             SelectionStart = SelectionEnd;
             SelectedText = newText;
-            // If the whole text fails validation after the insert, the box is cleared rather than
-            // reverting to the previous text.
-            Text = Validate(Text) ? Text : "";
+            // If the whole text fails validation after the insert, the text before it is kept.
+            Text = Validate(Text) ? Text : oldText;
             // Marked handled so the base TextBox does not insert the raw character a second time.
             e.Handled = true;
         }
@@ -89,7 +89,7 @@ namespace IpAuditor.Client.Controls
                 {
                     e.Handled = true;
 
-                    var text = await Application.Current.Clipboard.GetTextAsync();
+                    var text = await TopLevel.GetTopLevel(this).Clipboard.GetTextAsync();
                     var newText = InputMask.Invoke(text);
                     // Pasted text is dropped when it fails Validate or when Validate is null.
                     if (Validate?.Invoke(newText) == true)
@@ -100,7 +100,7 @@ namespace IpAuditor.Client.Controls
                 }
                 else
                 {
-                    Application.Current.Clipboard.SetTextAsync(SelectedText);
+                    TopLevel.GetTopLevel(this).Clipboard.SetTextAsync(SelectedText);
                     SelectedText = "";
                 }
 

@@ -1,7 +1,9 @@
+using System.Linq;
 using Avalonia;
 using Avalonia.Controls;
 using Avalonia.Controls.Primitives;
 using Avalonia.Data;
+using Avalonia.Markup.Xaml;
 using Avalonia.Media;
 
 namespace IpAuditor.Client.Controls
@@ -16,6 +18,22 @@ namespace IpAuditor.Client.Controls
                 nameof(Rating),
                 o => o.Rating,
                 (o, v) => o.Rating = v);
+
+        /// <summary>
+        /// TbRating follows the stars: 'S' for a checked star, '-' for an unchecked one.
+        /// </summary>
+        public RatingFilter()
+        {
+            AvaloniaXamlLoader.Load(this);
+            var stars = this.FindControl<StackPanel>("RatingFilterStackPanel").Children.OfType<ToggleButton>().ToList();
+            foreach (var star in stars)
+                star.IsCheckedChanged += (_, _) =>
+                {
+                    var oldRating = Rating;
+                    this.FindControl<TextBox>("TbRating").Text = new string(stars.Select(s => s.IsChecked == true ? 'S' : '-').ToArray());
+                    RaisePropertyChanged(RatingProperty, oldRating, Rating);
+                };
+        }
 
         public string Rating
         {

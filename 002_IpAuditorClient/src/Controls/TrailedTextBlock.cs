@@ -17,9 +17,9 @@ namespace IpAuditor.Client.Controls
 
         public bool Collapsed { get; private set; }
 
-        protected override TextLayout CreateTextLayout(Size constraint, string text)
+        protected override TextLayout CreateTextLayout(string text)
         {
-            var textLayout = base.CreateTextLayout(constraint, text);
+            var textLayout = base.CreateTextLayout(text);
 
             // Only the last line is checked, because that is where the layout marks trimmed text.
             if (textLayout.TextLines.Count > 0 && textLayout.TextLines[^1].HasCollapsed)

@@ -9,7 +9,7 @@ namespace IpAuditor.Client.Services
         /// A new state starts in Beginner mode with an idle UI.
         /// </summary>
         public ApplicationMode Mode { get; set; } = ApplicationMode.Beginner;
-        public UiState UiState { get; set; } = UiState.Idle;
+        public UiState UiState { get; set; } = UiState.Initial;
 
         public event Action ModeChanged;
         public event Action UiStateChanged;

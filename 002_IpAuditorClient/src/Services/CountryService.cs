@@ -1,3 +1,5 @@
+using IpAuditor.Client.Constants;
+
 namespace IpAuditor.Client.Services
 {
     public class CountryService
@@ -7,7 +9,7 @@ namespace IpAuditor.Client.Services
         /// </summary>
         public string MapCountryCodeToFlagPath(string countryCode)
         {
-            return null;
+            return AssetName.FlagDirectory + countryCode + AssetName.FlagExt;
         }
     }
 }

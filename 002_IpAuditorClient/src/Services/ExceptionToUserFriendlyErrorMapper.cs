@@ -1,6 +1,5 @@
 using IpAuditor.Client.Exceptions;
 using IpAuditor.Domain.Exception;
-using IpAuditor.Domain.Exception.Types;
 
 namespace IpAuditor.Client.Services
 {

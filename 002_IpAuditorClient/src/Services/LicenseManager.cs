@@ -1,10 +1,13 @@
+using HardwareHelper;
+using IpAuditor.Client.Helper;
 using IpAuditor.Client.Types;
 using IpAuditor.Data;
 using IpAuditor.Domain;
 using IpAuditor.Domain.Exception;
 using IpAuditor.Domain.Model;
-using IpAuditor.Domain.Types;
 using System;
+using System.IO;
+using System.Text.Json;
 using System.Threading.Tasks;
 using VanguardApi;
 using VanguardApi.Exception;
@@ -14,6 +17,61 @@ namespace IpAuditor.Client.Services
 {
     public class LicenseManager : IDisposable
     {
+        private static readonly string LicenseFile = Path.Combine(DirectoryHelper.AppDir, "license.json");
+
+        private readonly VanguardHandler _vanguardHandler;
+        private readonly IHardwareIdentity _hardwareIdentity;
+
+        public LicenseManager(VanguardHandler vanguardHandler, IHardwareIdentity hardwareIdentity)
+        {
+            _vanguardHandler = vanguardHandler;
+            _hardwareIdentity = hardwareIdentity;
+        }
+
+        /// <summary>
+        /// A licence is stored only by a successful activation or transfer.
+        /// </summary>
+        public bool LicenseExists => File.Exists(LicenseFile);
+
+        private LicenseClient Server => new LicenseClient(_vanguardHandler.Proxy);
+
+        private LicenseInfo StoredLicense => LicenseExists ? JsonSerializer.Deserialize<LicenseInfo>(File.ReadAllText(LicenseFile)) : null;
+
+        /// <summary>
+        /// The stored licence's user and key; both null when no licence is stored.
+        /// </summary>
+        public (string username, string key) GetLicenseData()
+        {
+            var license = StoredLicense;
+            return (license?.Username, license?.Key);
+        }
+
+        public DateTime GetLicenseExpiration() => StoredLicense.Expiration;
+
+        /// <summary>
+        /// The user's saved settings, or the defaults when none are saved.
+        /// </summary>
+        public SettingsService GetSettings(string username)
+        {
+            var file = Path.Combine(DirectoryHelper.AppDir, $"settings{username}.json");
+            return File.Exists(file) ? JsonSerializer.Deserialize<SettingsService>(File.ReadAllText(file)) : new SettingsService();
+        }
+
+        /// <summary>
+        /// Registers this device for the broker; returns the server's error, null on success.
+        /// </summary>
+        public string Register(string broker) => Server.Register(broker, _hardwareIdentity.GetDeviceHash());
+
+        private static string Store(string error, LicenseInfo license)
+        {
+            if (error is null)
+            {
+                Directory.CreateDirectory(DirectoryHelper.AppDir);
+                File.WriteAllText(LicenseFile, JsonSerializer.Serialize(license));
+            }
+            return error;
+        }
+
         public void Dispose()
         {
             
@@ -42,12 +100,12 @@ namespace IpAuditor.Client.Services
         /// </summary>
         public async Task<string> Activate(string key, string email, bool extend)
         {
-            return null;
+            return Store(Server.Activate(key, email, _hardwareIdentity.GetDeviceHash(), extend, out var license), license);
         }
 
         public async Task<string> Transfer(string key, string email)
         {
-            return null;
+            return Store(Server.Transfer(key, email, _hardwareIdentity.GetDeviceHash(), out var license), license);
         }
 
         /// <summary>
@@ -55,12 +113,12 @@ namespace IpAuditor.Client.Services
         /// </summary>
         public static bool IsBlocked(string error)
         {
-            return true;
+            return error?.Contains("blocked", StringComparison.OrdinalIgnoreCase) == true;
         }
 
         public static bool IsInvalidData(string error)
         {
-            return true;
+            return error?.Contains("invalid", StringComparison.OrdinalIgnoreCase) == true;
         }
     }
 }

@@ -39,6 +39,10 @@ namespace IpAuditor.Client.Services
         public string Endpoint { get; }
         public HttpTimeouts HttpTimeouts { get; }
         public bool InstallRequestDone { get; set; }
+        /// <summary>
+        /// The proxy the program's calls go through; null when none is set.
+        /// </summary>
+        public string Proxy { get; set; }
 
         /// <summary>
         /// Raised when the report grid columns are reordered, so that the saved ReportGridSettings

@@ -11,6 +11,14 @@ namespace IpAuditor.Client.Types
 
         Cancelled,
 
-        Failed
+        Failed,
+
+        Skip,
+
+        Applied,
+
+        NewVersionRejected,
+
+        Error
     }
 }

@@ -17,9 +17,11 @@ namespace IpAuditor.Client.Utils
 
             for (int i = 0; i < sorted.Count; i++)
             {
-                // IndexOf finds the first equal item. With duplicate values, the earlier copy is
-                // moved. Each pass costs O(n), so the whole sort is O(n²).
-                int oldIndex = collection.IndexOf(sorted[i]);
+                // The item is looked for from i on, as the places before i are already sorted.
+                // Each pass costs O(n), so the whole sort is O(n²).
+                int oldIndex = i;
+                while (!EqualityComparer<T>.Default.Equals(collection[oldIndex], sorted[i]))
+                    oldIndex++;
                 if (oldIndex != i)
                 {
                     collection.Move(oldIndex, i);

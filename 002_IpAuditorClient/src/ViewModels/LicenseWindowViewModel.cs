@@ -1,14 +1,23 @@
-using IpAuditor.Client.ViewModels.Commands;
+using Prism.Commands;
 using Prism.Mvvm;
 using System;
+using System.Net.Mail;
+using System.Threading.Tasks;
 using System.Windows.Input;
 using IpAuditor.Client.Services;
-using IpAuditor.Domain.Types;
 
 namespace IpAuditor.Client.ViewModels
 {
     public partial class LicenseWindowViewModel : BindableBase
     {
+        private readonly LicenseManager _licenseManager;
+
+        public LicenseWindowViewModel(LicenseManager licenseManager)
+        {
+            _licenseManager = licenseManager;
+            ActivateCommand = new DelegateCommand(OnActivate);
+        }
+
         public bool IsNewLicense { get; set; }
         public string IncorrectMailMsg { get; set; }
         public bool IncorrectKey { get; set; }
@@ -44,9 +53,7 @@ namespace IpAuditor.Client.ViewModels
             {
                 if (IsNewLicense)
                 {
-                    // This call is not awaited, so anything it throws after its first await will
-                    // not reach this catch block.
-                    OnNewLicense();
+                    await OnNewLicense();
                 }
                 else if (IsTransfer)
                 {
@@ -63,6 +70,34 @@ namespace IpAuditor.Client.ViewModels
                 // discarded.
                 Error = "Error occured. Please, try again.";
             }
+        }
+
+        private Task OnNewLicense()
+        {
+            return Ask(NewLicenseEmail, () => _licenseManager.Activate(NewLicenseActivationKey, NewLicenseEmail, false));
+        }
+
+        private Task OnTransfer()
+        {
+            return Ask(TransferEmail, () => _licenseManager.Transfer(TransferActivationKey, TransferEmail));
+        }
+
+        /// <summary>
+        /// Asks the licence server only with a well-formed e-mail, and shows what it answered.
+        /// </summary>
+        private async Task Ask(string email, Func<Task<string>> request)
+        {
+            IncorrectMailMsg = MailAddress.TryCreate(email, out _) ? null : "Please enter a valid e-mail address.";
+            if (IncorrectMailMsg is null)
+            {
+                var error = await request();
+                HasError = error is not null;
+                IncorrectKey = LicenseManager.IsInvalidData(error);
+                Error = LicenseManager.IsBlocked(error) ? "This account is blocked." : error;
+                if (!HasError)
+                    Activated?.Invoke();
+            }
+            RaisePropertyChanged(string.Empty);
         }
     }
 }

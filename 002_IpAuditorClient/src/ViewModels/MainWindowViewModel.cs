@@ -6,6 +6,13 @@ namespace IpAuditor.Client.ViewModels
 {
     public partial class MainWindowViewModel : BindableBase
     {
+        private readonly ApplicationState _appState;
+
+        public MainWindowViewModel(ApplicationState appState)
+        {
+            _appState = appState;
+        }
+
         public string CurrentViewId { get; set; }
 
         /// <summary>
@@ -18,13 +25,13 @@ namespace IpAuditor.Client.ViewModels
         /// <summary>
         /// The image is 600 high while the UI is idle and 808 high in every other state.
         /// </summary>
-        public int ImgHeight => _appState.UiState == UiState.Idle ? 600 : 808;
+        public int ImgHeight => _appState.UiState == UiState.Initial ? 600 : 808;
         
         /// <summary>
         /// In the idle state the image is pulled up by 17 so that it lines up with the shorter
         /// height.
         /// </summary>
-        public Avalonia.Thickness ImgMargin => _appState.UiState == UiState.Idle
+        public Avalonia.Thickness ImgMargin => _appState.UiState == UiState.Initial
             ? new Avalonia.Thickness(0, -17, 0, 0)
             : new Avalonia.Thickness(0, 0, 0, 0);
         

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.ObjectModel;
 using System.Windows.Input;
-using IpAuditor.Client.ViewModels.Commands;
 using IpAuditor.Client.Services;
 using IpAuditor.Domain.Exception;
 using IpAuditor.Domain.Model;

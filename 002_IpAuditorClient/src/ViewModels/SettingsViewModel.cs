@@ -1,11 +1,9 @@
 using IpAuditor.Client.Services;
 using System.Windows.Input;
-using IpAuditor.Client.ViewModels.Commands;
 using VanguardApi.Exception;
 using IpAuditor.Client.Types;
 using Prism.Ioc;
 using Prism.Mvvm;
-using IpAuditor.Client.Types.Messages;
 
 namespace IpAuditor.Client.ViewModels
 {

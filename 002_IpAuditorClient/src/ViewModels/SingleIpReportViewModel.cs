@@ -1,15 +1,19 @@
 using System.Windows.Input;
 using IpAuditor.Client.Services;
-using IpAuditor.Client.Types.Messages;
-using IpAuditor.Client.ViewModels.Commands;
 using IpAuditor.Data;
-using Prism.Events;
 using Prism.Mvvm;
 
 namespace IpAuditor.Client.ViewModels
 {
     public partial class SingleIpReportViewModel : BindableBase
     {
+        private readonly CountryService _countryService;
+
+        public SingleIpReportViewModel(CountryService countryService)
+        {
+            _countryService = countryService;
+        }
+
         public string Country { get; set; }
         public int? Score { get; set; }
         public double? FloatScore { get; set; }
@@ -42,10 +46,9 @@ namespace IpAuditor.Client.ViewModels
             FloatScore = report.FloatScore;
             Score = report.Score;
             Error = report.Error;
-            // A coordinate of exactly 0.0 is treated as "no location". This means a real point on
-            // the equator or on the prime meridian also turns off the map, for example latitude 0
-            // with longitude 30.
-            CanGoMap = report.Longitude != 0.0 && report.Latitude != 0.0;
+            // Only latitude and longitude both exactly 0.0 is treated as "no location"; a real point
+            // on the equator or on the prime meridian keeps its map.
+            CanGoMap = report.Longitude != 0.0 || report.Latitude != 0.0;
             Country = report.Country;
         }
     }

@@ -1,6 +1,5 @@
 using System.Windows.Input;
 using IpAuditor.Client.Services;
-using IpAuditor.Client.ViewModels.Commands;
 using Prism.Mvvm;
 
 namespace IpAuditor.Client.ViewModels

@@ -1,9 +1,6 @@
 using IpAuditor.Client.Services;
-using IpAuditor.Client.ViewModels.Commands;
 using IpAuditor.Client.Views;
 using System.Windows.Input;
-using IpAuditor.Client.Types.Messages;
-using Prism.Events;
 using Prism.Mvvm;
 
 namespace IpAuditor.Client.ViewModels

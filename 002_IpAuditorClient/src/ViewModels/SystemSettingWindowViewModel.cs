@@ -1,5 +1,4 @@
 using IpAuditor.Client.Services;
-using IpAuditor.Client.ViewModels.Commands;
 using System.Windows.Input;
 using Prism.Mvvm;
 

@@ -1,8 +1,6 @@
 using IpAuditor.Client.Services;
 using Prism.Mvvm;
 using System.Windows.Input;
-using IpAuditor.Client.ViewModels.Commands;
-using IpAuditor.Client.Dependencies;
 using VanguardApi.Exception;
 using Prism.Ioc;
 

@@ -1,4 +1,5 @@
 using Avalonia.Controls;
+using Avalonia.Markup.Xaml;
 using System;
 using VanguardApi;
 
@@ -35,5 +36,7 @@ namespace IpAuditor.Client.Views
             await System.Threading.Tasks.Task.Factory.StartNew(action);
             button.IsEnabled = true;
         }
+
+        private void InitializeComponent() => AvaloniaXamlLoader.Load(this);
     }
 }

@@ -14,5 +14,10 @@ namespace IpAuditor.Client.Views
 
         public string Text { get; set; }
 
+        public Alert()
+        {
+            AvaloniaXamlLoader.Load(this);
+        }
+
     }
 }

@@ -10,6 +10,11 @@ namespace IpAuditor.Client.Views
 {
     public class ErrorWindow : Window
     {
+        public ErrorWindow()
+        {
+            AvaloniaXamlLoader.Load(this);
+        }
+
         /// <summary>
         /// Write-only; the text goes straight to the named TextBlock, which must exist in the
         /// loaded markup.

@@ -1,6 +1,9 @@
 using Avalonia.Controls;
+using Avalonia.Markup.Xaml;
 using System;
 using IpAuditor.Client.Types;
+using IpAuditor.Client.ViewModels;
+using Prism.Ioc;
 
 namespace IpAuditor.Client.Views
 {
@@ -9,6 +12,7 @@ namespace IpAuditor.Client.Views
         public LicenseWindow()
         {
             this.InitializeComponent();
+            DataContext = ContainerLocator.Container.Resolve<LicenseWindowViewModel>();
 
             var button = this.FindControl<Button>("OkButton");
             button.Click += async (_, _) =>
@@ -65,5 +69,7 @@ namespace IpAuditor.Client.Views
             await System.Threading.Tasks.Task.Factory.StartNew(action);
             button.IsEnabled = true;
         }
+
+        private void InitializeComponent() => AvaloniaXamlLoader.Load(this);
     }
 }

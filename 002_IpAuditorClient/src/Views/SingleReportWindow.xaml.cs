@@ -6,6 +6,7 @@ using Avalonia.Interactivity;
 using Avalonia.Markup.Xaml;
 using IpAuditor.Client.Resources;
 using IpAuditor.Client.Services;
+using IpAuditor.Client.ViewModels;
 using IpAuditor.Data;
 using Prism.Ioc;
 
@@ -14,6 +15,19 @@ namespace IpAuditor.Client.Views
     public class SingleReportWindow : Window
     {
         public IpReportModel IpReport { get; set; }        
+
+        /// <summary>
+        /// Shows the report through a SingleIpReportViewModel.
+        /// </summary>
+        public SingleReportWindow(IpReportModel report)
+        {
+            IpReport = report;
+            var viewModel = ContainerLocator.Container.Resolve<SingleIpReportViewModel>();
+            viewModel.ApplyIpReport(report);
+            DataContext = viewModel;
+            AvaloniaXamlLoader.Load(this);
+        }
+
         private async void SavePdf_OnClick(object sender, RoutedEventArgs e)
         {
             // The PDF service is resolved from the global container because windows are created

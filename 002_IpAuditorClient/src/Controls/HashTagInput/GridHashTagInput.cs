@@ -1,13 +1,33 @@
+using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Threading.Tasks;
 using Avalonia;
 using Avalonia.Controls;
 using Avalonia.Controls.Primitives;
+using Avalonia.Input;
 using Avalonia.Interactivity;
+using Avalonia.Markup.Xaml;
+using Avalonia.Threading;
 
 namespace IpAuditor.Client.Controls.HashTagInput
 {
     public partial class GridHashTagInput : UserControl
     {
+        public HashTagInputViewModel ViewModel { get; } = new HashTagInputViewModel();
+
+        public GridHashTagInput()
+        {
+            AvaloniaXamlLoader.Load(this);
+            ((Control)Content).DataContext = ViewModel;
+            // Enter turns the pending text into a tag.
+            this.FindControl<TextBox>("TagBox").KeyDown += (_, e) =>
+            {
+                if (e.Key == Key.Enter)
+                    ViewModel.CollectTags();
+            };
+        }
+
         public static readonly DirectProperty<GridHashTagInput, IEnumerable<string>> HashTagsProperty =
             AvaloniaProperty.RegisterDirect<GridHashTagInput, IEnumerable<string>>(nameof(HashTags),
                 o => o.HashTags,
@@ -48,12 +68,20 @@ namespace IpAuditor.Client.Controls.HashTagInput
             get => ViewModel.HashTags;
             set
             {
-                ViewModel.HashTags = value;
+                ViewModel.HashTags = value as ObservableCollection<string> ?? new ObservableCollection<string>(value ?? []);
 
                 // The task is discarded on purpose; the setter does not wait for the scroll.
                 _ = WaitToScrollOnFinished(() => 
                     this.FindControl<ScrollViewer>("HashTagGridSv").ScrollToHome());
             }
+        }
+
+        /// <summary>
+        /// Runs the scroll once the tags that were just set are laid out.
+        /// </summary>
+        private static Task WaitToScrollOnFinished(Action scroll)
+        {
+            return Dispatcher.UIThread.InvokeAsync(scroll, DispatcherPriority.Background).GetTask();
         }
     }
 }

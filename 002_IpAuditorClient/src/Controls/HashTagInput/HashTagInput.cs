@@ -1,13 +1,33 @@
+using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Threading.Tasks;
 using Avalonia;
 using Avalonia.Controls;
 using Avalonia.Controls.Primitives;
+using Avalonia.Input;
 using Avalonia.Interactivity;
+using Avalonia.Markup.Xaml;
+using Avalonia.Threading;
 
 namespace IpAuditor.Client.Controls.HashTagInput
 {
     public partial class HashTagInput : UserControl
     {
+        public HashTagInputViewModel ViewModel { get; } = new HashTagInputViewModel();
+
+        public HashTagInput()
+        {
+            AvaloniaXamlLoader.Load(this);
+            ((Control)Content).DataContext = ViewModel;
+            // Enter turns the pending text into a tag.
+            this.FindControl<TextBox>("TagBox").KeyDown += (_, e) =>
+            {
+                if (e.Key == Key.Enter)
+                    ViewModel.CollectTags();
+            };
+        }
+
         /// <summary>
         /// The getter and setter forward to the view model, so the view model must exist before
         /// bindings apply.
@@ -75,12 +95,20 @@ namespace IpAuditor.Client.Controls.HashTagInput
             get => ViewModel.HashTags;
             set
             {
-                ViewModel.HashTags = value;
+                ViewModel.HashTags = value as ObservableCollection<string> ?? new ObservableCollection<string>(value ?? []);
 
                 // The task is discarded on purpose so the setter returns at once.
                 _ = WaitToScrollOnFinished(() =>
                     this.FindControl<ScrollViewer>("HashTagSv").ScrollToHome());
             }
+        }
+
+        /// <summary>
+        /// Runs the scroll once the tags that were just set are laid out.
+        /// </summary>
+        private static Task WaitToScrollOnFinished(Action scroll)
+        {
+            return Dispatcher.UIThread.InvokeAsync(scroll, DispatcherPriority.Background).GetTask();
         }
     }
 }

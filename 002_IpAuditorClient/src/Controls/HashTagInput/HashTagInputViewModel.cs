@@ -10,6 +10,35 @@ namespace IpAuditor.Client.Controls.HashTagInput
 {
     public partial class HashTagInputViewModel : BindableBase
     {
+        private string _hashTagsString = string.Empty;
+        private ObservableCollection<string> _hashTags = new ObservableCollection<string>();
+        private ICommand _removeTagCommand;
+        private bool _multipleAddresses;
+        private string _hintText;
+
+        /// <summary>
+        /// With more than one address, the pending text takes line breaks.
+        /// </summary>
+        public bool MultipleAddresses
+        {
+            get => _multipleAddresses;
+            set
+            {
+                _multipleAddresses = value;
+                RaisePropertyChanged();
+            }
+        }
+
+        public string HintText
+        {
+            get => _hintText;
+            set
+            {
+                _hintText = value;
+                RaisePropertyChanged();
+            }
+        }
+
         /// <summary>
         /// False when HashTags is null as well as when it is empty.
         /// </summary>
@@ -47,13 +76,17 @@ namespace IpAuditor.Client.Controls.HashTagInput
 
         public async void CollectTags()
         {
-            // Duplicates are skipped; HashTags must not be null here, and an empty pending string
-            // is added like any other tag.
-            if (!HashTags.Contains(HashTagsString))
+            // Duplicates and an empty pending string are skipped; HashTags must not be null here.
+            if (!string.IsNullOrWhiteSpace(HashTagsString) && !HashTags.Contains(HashTagsString))
                 HashTags.Add(HashTagsString);
 
             // The input is cleared even when the tag was a duplicate.
             HashTagsString = "";
+        }
+
+        private void RemoveTag(string tag)
+        {
+            HashTags.Remove(tag);
         }
     }
 }

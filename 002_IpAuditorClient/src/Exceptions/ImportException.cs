@@ -1,0 +1,8 @@
+using System;
+
+namespace IpAuditor.Client.Exceptions
+{
+    public class ImportException : Exception
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace IpAuditor.Client.Models
+{
+    public class IpReportDescription
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace IpAuditor.Client.Services
+{
+    public class ThirdPartyResourceRouter
+    {
+    }
+}

@@ -1,0 +1,13 @@
+using Avalonia.Controls;
+using Avalonia.Markup.Xaml;
+
+namespace IpAuditor.Client.Views
+{
+    public partial class Beginner : UserControl
+    {
+        public Beginner()
+        {
+            AvaloniaXamlLoader.Load(this);
+        }
+    }
+}
