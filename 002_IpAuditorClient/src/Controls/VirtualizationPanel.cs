@@ -13,9 +13,9 @@ namespace IpAuditor.Client.Controls
     {
         protected override Size MeasureOverride(Size availableSize)
         {
-            // Expects a ScrollViewer three levels up, as in a ListBox template; otherwise it just
-            // takes all available space.
-            if (!(Parent.Parent.Parent is ScrollViewer scrollViewer))
+            // Expects a ScrollViewer two logical levels up, as in Avalonia 11's ListBox template
+            // (panel, ItemsPresenter, ScrollViewer); otherwise it just takes all available space.
+            if (!(Parent.Parent is ScrollViewer scrollViewer))
             {
                 return new Size(availableSize.Width, availableSize.Height);
             }
@@ -54,7 +54,8 @@ namespace IpAuditor.Client.Controls
                     bottom += child.DesiredSize.Height;
                 }
             }
-            return new Size(availableSize.Width, availableSize.Height);
+            // Inside the ScrollViewer the height is unbounded; the panel then takes the viewport's.
+            return new Size(availableSize.Width, double.IsInfinity(availableSize.Height) ? height : availableSize.Height);
         }
     }
 }
