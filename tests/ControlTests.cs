@@ -93,6 +93,7 @@ namespace IpAuditor.Tests
             var window = Show(box);
             box.Focus();
 
+            window.KeyPressQwerty(PhysicalKey.Delete, RawInputModifiers.None);
             window.KeyTextInput("ab");
             window.KeyTextInput("1");
             Assert.Equal("AB", box.Text);
@@ -105,6 +106,16 @@ namespace IpAuditor.Tests
             window.KeyPressQwerty(PhysicalKey.V, RawInputModifiers.Control);
             Dispatcher.UIThread.RunJobs();
             Assert.Equal("ACD", box.Text);
+
+            box.CaretIndex = 0;
+            window.KeyPressQwerty(PhysicalKey.Backspace, RawInputModifiers.None);
+            Assert.Equal("ACD", box.Text);
+            box.CaretIndex = 1;
+            window.KeyPressQwerty(PhysicalKey.Delete, RawInputModifiers.None);
+            Assert.Equal("AD", box.Text);
+            box.SelectAll();
+            window.KeyPressQwerty(PhysicalKey.Delete, RawInputModifiers.None);
+            Assert.Equal("", box.Text);
         }
 
         [AvaloniaFact]
@@ -124,12 +135,15 @@ namespace IpAuditor.Tests
         public void TrailedTextBlockTellsWhetherItsTextIsCollapsed()
         {
             var block = new TrailedTextBlock { Text = new string('x', 300), TextTrimming = TextTrimming.CharacterEllipsis };
+            var changes = 0;
+            block.PropertyChanged += (_, e) => changes += e.Property == TrailedTextBlock.CollapsedProperty ? 1 : 0;
             var window = Show(block);
             Assert.True(block.Collapsed);
 
             block.Text = "x";
             window.UpdateLayout();
             Assert.False(block.Collapsed);
+            Assert.Equal(2, changes);
         }
 
         [AvaloniaFact]

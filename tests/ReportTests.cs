@@ -129,12 +129,17 @@ namespace IpAuditor.Tests
         {
             var state = new ApplicationState();
             var viewModel = new MainWindowViewModel(state);
+            var changes = 0;
+            state.UiStateChanged += () => changes++;
+            state.ModeChanged += () => changes += 10;
             Assert.Equal(600, viewModel.ImgHeight);
             Assert.Equal(new Thickness(0, -17, 0, 0), viewModel.ImgMargin);
 
             state.UiState = UiState.Continue;
             Assert.Equal(808, viewModel.ImgHeight);
             Assert.Equal(default, viewModel.ImgMargin);
+            state.Mode = ApplicationMode.Expert;
+            Assert.Equal(11, changes);
         }
 
         /// <summary>

@@ -63,17 +63,21 @@ namespace IpAuditor.Client.Controls
 
         protected async override void OnKeyDown(KeyEventArgs e)
         {
-            // Delete and Backspace both remove the character before the caret; at position zero
-            // the first character is removed instead.
+            // Delete and Backspace remove the selection; without one, Backspace removes the
+            // character before the caret and Delete the one after it.
             if (e.Key == Key.Delete || e.Key == Key.Back)
             {
-                if (SelectionStart > 0)
+                if (SelectionStart != SelectionEnd)
+                {
+                    SelectedText = "";
+                }
+                else if (e.Key == Key.Back && SelectionStart > 0)
                 {
                     Text = Text.Remove(SelectionStart - 1, 1);
                     SelectionStart--;
                     SelectionEnd--;
                 }
-                else if (Text.Length > 0)
+                else if (e.Key == Key.Delete && SelectionStart < Text?.Length)
                 {
                     Text = Text.Remove(SelectionStart, 1);
                 }

@@ -15,7 +15,13 @@ namespace IpAuditor.Client.Controls
         public static readonly DirectProperty<TrailedTextBlock, bool> CollapsedProperty =
             AvaloniaProperty.RegisterDirect<TrailedTextBlock, bool>(nameof(Collapsed), o => o.Collapsed);
 
-        public bool Collapsed { get; private set; }
+        private bool _collapsed;
+
+        public bool Collapsed
+        {
+            get => _collapsed;
+            private set => SetAndRaise(CollapsedProperty, ref _collapsed, value);
+        }
 
         protected override TextLayout CreateTextLayout(string text)
         {
