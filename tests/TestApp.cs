@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using Avalonia;
 using Avalonia.Controls;
@@ -8,6 +9,7 @@ using Avalonia.Controls.ApplicationLifetimes;
 using Avalonia.Headless;
 using Avalonia.Threading;
 using IpAuditor.Client;
+using IpAuditor.Client.Views;
 using Xunit;
 
 [assembly: AvaloniaTestApplication(typeof(IpAuditor.Tests.TestApp))]
@@ -40,6 +42,21 @@ namespace IpAuditor.Tests
             {
                 ApplicationLifetime = new ClassicDesktopStyleApplicationLifetime { ShutdownMode = ShutdownMode.OnExplicitShutdown };
                 base.RegisterServices();
+            }
+
+            /// <summary>
+            /// Lets startup run on until the licence dialog opens, so that the update check's answer
+            /// from its worker thread never reaches the UI thread while the session tears a finished
+            /// test down.
+            /// </summary>
+            public override void OnFrameworkInitializationCompleted()
+            {
+                base.OnFrameworkInitializationCompleted();
+                SpinWait.SpinUntil(() =>
+                {
+                    Dispatcher.UIThread.RunJobs();
+                    return OpenWindow<LicenseExtendWindow>() is not null;
+                }, 5000);
             }
         }
 
