@@ -10,16 +10,15 @@ namespace IpAuditor.Client.Views
         public AboutWindow()
         {
             InitializeComponent();
-            var b = this.FindControl<Button>("OkButton");
+            var button = this.FindControl<Button>("OkButton");
             // The window closes only after the download work has finished.
-            b.Click += async (_, _) => 
+            button.Click += async (_, _) => 
             {
-                var task = Simulate(b);
-                await task;
+                await RunWithButtonDisabled(button);
                 Close();
             };
         }
-        async System.Threading.Tasks.Task Simulate(Button button)
+        async System.Threading.Tasks.Task RunWithButtonDisabled(Button button)
         {
             Action action = () =>
             {

@@ -17,13 +17,12 @@ namespace IpAuditor.Client.Views
             var button = this.FindControl<Button>("OkButton");
             button.Click += async (_, _) =>
             {
-                var task = Simulate(button);
-                await task;
+                await RunWithButtonDisabled(button);
                 this.Close();
             };
         }
 
-        private async System.Threading.Tasks.Task Simulate(Button button)
+        private async System.Threading.Tasks.Task RunWithButtonDisabled(Button button)
         {
             var action = new Action(() =>
            {
