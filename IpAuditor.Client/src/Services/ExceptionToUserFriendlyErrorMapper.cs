@@ -14,12 +14,12 @@ namespace IpAuditor.Client.Services
             return null;
         }
 
-        public string ToError(ImportException b)
+        public string ToError(ImportException ex)
         {
             return null;
         }
 
-        public string ToError(System.Exception b)
+        public string ToError(System.Exception ex)
         {
             return null;
         }

@@ -22,8 +22,8 @@ namespace IpAuditor.Client.ViewModels
         public bool IpExists { get; set; }
         public string Ip { get; set; }
 
-        public ICommand SetBewRtcCommand { get; }
-        public ICommand ResetBewRtcCommand { get; }
+        public ICommand SetWebRtcCommand { get; }
+        public ICommand ResetWebRtcCommand { get; }
         public ICommand MyIpCommand { get; }
     }
 }
