@@ -10,7 +10,7 @@ namespace IpAuditor.Client.Views
         /// Direct property so the alert text can be set from bindings or styles.
         /// </summary>
         public static readonly DirectProperty<Alert, string> TextProperty =
-            AvaloniaProperty.RegisterDirect<Alert, string>(string.Empty, x => x.Text, (x, v) => x.Text = v);
+            AvaloniaProperty.RegisterDirect<Alert, string>(nameof(Text), x => x.Text, (x, v) => x.Text = v);
 
         public string Text { get; set; }
 

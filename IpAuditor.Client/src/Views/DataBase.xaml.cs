@@ -15,7 +15,7 @@ namespace IpAuditor.Client.Views
         /// session.
         /// </summary>
         public static readonly DirectProperty<DataBase, bool> DataFromSessionProperty =
-            AvaloniaProperty.RegisterDirect<DataBase, bool>(string.Empty, x => x.DataFromSession, (x, v) => x.DataFromSession = v);
+            AvaloniaProperty.RegisterDirect<DataBase, bool>(nameof(DataFromSession), x => x.DataFromSession, (x, v) => x.DataFromSession = v);
 
         public bool DataFromSession { get; set; }
     }

@@ -15,7 +15,7 @@ namespace IpAuditor.Client.Views
         /// Direct property so the technical view can be bound to a report.
         /// </summary>
         public static readonly DirectProperty<ReportTechInfo, IpReportModel> IpReportProperty =
-            AvaloniaProperty.RegisterDirect<ReportTechInfo, IpReportModel>(string.Empty, x => x.IpReport, (x, v) => x.IpReport = v);
+            AvaloniaProperty.RegisterDirect<ReportTechInfo, IpReportModel>(nameof(IpReport), x => x.IpReport, (x, v) => x.IpReport = v);
         public IpReportModel IpReport { get; set; }
     }
 }

@@ -14,9 +14,9 @@ namespace IpAuditor.Client.Views
         /// Direct properties so the report and border display can be bound from markup.
         /// </summary>
         public static readonly DirectProperty<UserFriendlyReport, IpReportModel> IpReportProperty =
-            AvaloniaProperty.RegisterDirect<UserFriendlyReport, IpReportModel>(string.Empty, x => x.IpReport, (x, v) => x.IpReport = v);
+            AvaloniaProperty.RegisterDirect<UserFriendlyReport, IpReportModel>(nameof(IpReport), x => x.IpReport, (x, v) => x.IpReport = v);
         public static readonly DirectProperty<UserFriendlyReport, bool> DisplayBordersProperty =
-            AvaloniaProperty.RegisterDirect<UserFriendlyReport, bool>(string.Empty, x => x.DisplayBorders, (x, v) => x.DisplayBorders = v);
+            AvaloniaProperty.RegisterDirect<UserFriendlyReport, bool>(nameof(DisplayBorders), x => x.DisplayBorders, (x, v) => x.DisplayBorders = v);
 
         public IpReportModel IpReport { get; set; }
         /// <summary>
