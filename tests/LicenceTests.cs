@@ -1,7 +1,10 @@
+using System.Linq;
 using System.Threading.Tasks;
 using Avalonia.Controls;
 using Avalonia.Headless.XUnit;
 using Avalonia.Interactivity;
+using Avalonia.VisualTree;
+using IpAuditor.Client.Helper;
 using IpAuditor.Client.Services;
 using IpAuditor.Client.ViewModels;
 using IpAuditor.Client.Views;
@@ -98,6 +101,16 @@ namespace IpAuditor.Tests
 
             await TestApp.Until(() => viewModel.Error is not null);
             Assert.Equal("Error occured. Please, try again.", viewModel.Error);
+        }
+
+        [AvaloniaFact]
+        public async Task MessageBoxShowsItsText()
+        {
+            DialogHelper.MessageBox("Registration is not available.");
+
+            await TestApp.Until(() => TestApp.OpenWindow<Alert>() is { IsVisible: true });
+            Assert.Contains(TestApp.OpenWindow<Alert>().GetVisualDescendants().OfType<TextBlock>(),
+                textBlock => textBlock.Text == "Registration is not available.");
         }
 
         [AvaloniaFact]

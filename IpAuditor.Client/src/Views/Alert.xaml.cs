@@ -12,7 +12,8 @@ namespace IpAuditor.Client.Views
         public static readonly DirectProperty<Alert, string> TextProperty =
             AvaloniaProperty.RegisterDirect<Alert, string>(nameof(Text), x => x.Text, (x, v) => x.Text = v);
 
-        public string Text { get; set; }
+        private string _text;
+        public string Text { get => _text; set => SetAndRaise(TextProperty, ref _text, value); }
 
         public Alert()
         {
