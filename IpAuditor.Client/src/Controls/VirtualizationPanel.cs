@@ -17,7 +17,7 @@ namespace IpAuditor.Client.Controls
             // (panel, ItemsPresenter, ScrollViewer); otherwise it just takes all available space.
             if (!(Parent.Parent is ScrollViewer scrollViewer))
             {
-                return new Size(availableSize.Width, availableSize.Height);
+                return availableSize;
             }
 
             var top = scrollViewer.Offset.Y;
@@ -45,7 +45,7 @@ namespace IpAuditor.Client.Controls
                     child.ClearValue(MinHeightProperty);
                     top = bottom;
 
-                    childAvailableHeight = new Size(this.Bounds.Width, Math.Max(availableSize.Height, height)).Height;
+                    childAvailableHeight = Math.Max(availableSize.Height, height);
 
                     child.Measure(new Size(
                         width: availableSize.Width,

@@ -33,7 +33,7 @@ namespace IpAuditor.Client.Views
             // The PDF service is resolved from the global container because windows are created
             // outside injection.
             var ipReportPdf = new SingleIpReportPdf(IpReport, ContainerLocator.Container.Resolve<IPdfService>());
-            string res = await ipReportPdf.Save(this);
+            await ipReportPdf.Save(this);
         }
     }
 }

@@ -74,7 +74,7 @@ namespace IpAuditor.Client.Controls.HashTagInput
 
         public ICommand RemoveTagCommand => _removeTagCommand ??= new DelegateCommand<string>(RemoveTag);
 
-        public async void CollectTags()
+        public void CollectTags()
         {
             // Duplicates and an empty pending string are skipped; HashTags must not be null here.
             if (!string.IsNullOrWhiteSpace(HashTagsString) && !HashTags.Contains(HashTagsString))
