@@ -45,15 +45,15 @@ namespace IpAuditor.Client.Controls
                 if (value == Rating || value == null || value.Length != 5)
                     return;
 
-                var baseIndex = 0;
+                var index = 0;
                 foreach (var star in this.FindControl<StackPanel>("RatingFilterStackPanel").Children)
                 {
                     if (star is ToggleButton tb)
-                        tb.IsChecked = value[baseIndex] == 'S';
+                        tb.IsChecked = value[index] == 'S';
 
                     // Only the first five children are visited, so extra children in the panel
                     // keep their state.
-                    if (++baseIndex == 5) break;
+                    if (++index == 5) break;
                 }
             }
         }
